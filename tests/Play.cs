@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is static, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Drives the scenes of the start as a player would, through its own commands.
+public static class Play
+{
+    // Opens a scene fresh: no saved scores, sound on, time running.
+    public static void Load(string scene)
+    {
+        Scenes.Register();
+        PlayerPrefs.DeleteAll();
+        SlienceAudio.isAudio = true;
+        Time.timeScale = 1;
+        Application.quit = false;
+        Program.Load(scene);
+    }
+
+    public static void Do(string command)
+    {
+        Program.Command(command);
+    }
+
+    // Runs frames until the condition holds, for at most the given seconds.
+    public static void Until(Func<bool> condition, float seconds)
+    {
+        for (int i = 0; i < seconds * 30 && !condition(); i++)
+        {
+            Application.RunFrame();
+        }
+        Assert.True(condition());
+    }
+
+    public static GameObject Find(string name)
+    {
+        return GameObject.Find(name);
+    }
+
+    public static string Text(string name)
+    {
+        return Find(name).GetComponent<UnityEngine.UI.Text>().text;
+    }
+
+    // What the engine writes to the log while the command runs.
+    public static string Log(string command)
+    {
+        TextWriter error = Console.Error;
+        StringWriter log = new StringWriter();
+        Console.SetError(log);
+        Do(command);
+        Console.SetError(error);
+        return log.ToString();
+    }
+}
