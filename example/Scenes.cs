@@ -12,6 +12,8 @@ public class Scenes
     {
         Application.scenes["01"] = Menu;
         Application.scenes["test"] = Loader;
+        Application.scenes["11_putong"] = Dodge;
+        Application.scenes["21_2B"] = Catch;
     }
 
     // What every scene has: the camera with its music, the Canvas with the buttons' script, and
@@ -20,6 +22,7 @@ public class Scenes
     {
         camera = Make("Main Camera", null);
         camera.tag = "MainCamera";
+        camera.transform.position = new Vector3(0, 0, -10);
         camera.AddComponent<Camera>();
         AudioSource music = camera.AddComponent<AudioSource>();
         music.clip = Sound("music");
@@ -62,12 +65,105 @@ public class Scenes
         loading.tex = Label("Text", canvas);
     }
 
+    // The dodge game: hats fall on the player, who runs until one hits.
+    static void Dodge()
+    {
+        Common();
+        Game();
+        GameObject player = Thing("Player", 0, -3.5f);
+        Box(player, 1, 1.5f, true);
+        player.AddComponent<pt_PlayerMove>();
+        player.AddComponent<pt_AndroidPlayMove>();
+        pt_PlayerAttack attack = player.AddComponent<pt_PlayerAttack>();
+        attack.shibai = Art("shibai");
+        Box(Thing("Cube", 0, -5), 20, 1, false);
+        Make("DropHat", null).AddComponent<DropHat>();
+        pt_UI timer = Make("pt_UI", null).AddComponent<pt_UI>();
+        timer.timeText = Label("Time", canvas);
+        pt_Score score = Make("pt_Score", null).AddComponent<pt_Score>();
+        score.pt_PA = attack;
+        score.timeText = timer.timeText;
+        score.panel = Panel("Panel_End");
+        score.Score = Label("Score", score.panel);
+        score.MaxScore = Label("MaxScore", score.panel);
+        score.word = Label("Word", score.panel);
+        score.camera = camera;
+        score.m2 = Sound("m2");
+        GameObject hat = Thing("Hat", 0, 0);
+        hat.tag = "Hat";
+        Box(hat, 1, 1, true);
+        hat.AddComponent<HatDestroy>().red = Art("red");
+        Resources.Add(hat);
+    }
+
+    // The catch game: caught hats stack on the player, a red one wipes the stack.
+    static void Catch()
+    {
+        Common();
+        Game();
+        GameObject player = Thing("Player", 0, -3.5f);
+        Box(player, 1.5f, 1.5f, true);
+        B_AddHat stack = player.AddComponent<B_AddHat>();
+        stack.hatPlace = Make("hatPlace", player);
+        player.AddComponent<pt_PlayerMove>();
+        player.AddComponent<pt_AndroidPlayMove>();
+        Box(Thing("Cube", 0, -5), 20, 1, false);
+        B_UI timer = Make("B_UI", null).AddComponent<B_UI>();
+        timer.timeText = Label("Time", canvas);
+        click.b_UI = timer;
+        B_DropHat drop = Make("B_DropHat", null).AddComponent<B_DropHat>();
+        drop.HatDrop = drop.gameObject;
+        drop.b_UI = timer;
+        B_Score score = Make("B_Score", null).AddComponent<B_Score>();
+        score.b_UI = timer;
+        score.b_AH = stack;
+        score.panel = Panel("Panel_End");
+        score.hatCount = Label("Count", score.panel);
+        score.MaxScore = Label("MaxScore", score.panel);
+        score.word = Label("Word", score.panel);
+        score.Camera = camera;
+        score.m2 = Sound("m2");
+        foreach (string name in new[] { "Hat 1", "RedHat" })
+        {
+            GameObject hat = Thing(name, 0, 0);
+            hat.tag = name == "RedHat" ? "RadHat" : "Hat";
+            Box(hat, 1, 1, true);
+            hat.AddComponent<B_Destroy>();
+            Resources.Add(hat);
+        }
+        Resources.Add(Thing("addHat", 0, 0));
+    }
+
+    // What every game has: the pool and the pause panel.
+    static void Game()
+    {
+        Make("Pool", null).AddComponent<Pool>();
+        click.Panel_Stop = Panel("Panel_Stop");
+    }
+
+    // An object with a sprite of its own name.
+    static GameObject Thing(string name, float x, float y)
+    {
+        GameObject go = Make(name, null);
+        go.transform.position = new Vector3(x, y, 0);
+        go.AddComponent<SpriteRenderer>().sprite = Art(name);
+        return go;
+    }
+
+    static void Box(GameObject go, float width, float height, bool trigger)
+    {
+        BoxCollider box = go.AddComponent<BoxCollider>();
+        box.size = new Vector3(width, height, 1);
+        box.isTrigger = trigger;
+    }
+
     static GameObject Make(string name, GameObject parent)
     {
         GameObject go = new GameObject(name);
         if (parent != null)
         {
             go.transform.parent = parent.transform;
+            go.transform.localPosition = Vector3.zero;
         }
         return go;
     }

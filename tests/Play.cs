@@ -35,6 +35,15 @@ public static class Play
         Assert.True(condition());
     }
 
+    // A hat from the pool that falls from x, y, as the games' droppers make them.
+    public static GameObject Drop(string prefab, float x, float y)
+    {
+        GameObject hat = Pool.Instance.MakeCoin(prefab);
+        hat.transform.position = new Vector3(x, y, 0);
+        hat.AddComponent<Rigidbody>();
+        return hat;
+    }
+
     public static GameObject Find(string name)
     {
         return GameObject.Find(name);

@@ -128,7 +128,7 @@ namespace UnityEngine
             Physics.Step();
             if (loading != null && loading.progress >= 0.9f)
             {
-                next = loading.name;
+                next = next ?? loading.name;
             }
             else if (loading != null)
             {
