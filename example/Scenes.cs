@@ -14,6 +14,8 @@ public class Scenes
         Application.scenes["test"] = Loader;
         Application.scenes["11_putong"] = Dodge;
         Application.scenes["21_2B"] = Catch;
+        Application.scenes["31"] = Stack;
+        Application.scenes["41"] = Match;
     }
 
     // What every scene has: the camera with its music, the Canvas with the buttons' script, and
@@ -132,6 +134,91 @@ public class Scenes
             Resources.Add(hat);
         }
         Resources.Add(Thing("addHat", 0, 0));
+    }
+
+    // The stack game: the pulsing hat drops a copy on the stack; one wider than the last misses.
+    static void Stack()
+    {
+        Common();
+        Game();
+        camera.transform.position = new Vector3(0, 1, -10);
+        GameObject hat = Thing("Hat", 0, 2);
+        hat.transform.localScale = new Vector3(1, 0.4f, 1);
+        hat.AddComponent<Animator>().clip = t => hat.transform.localScale = new Vector3(1 + 0.5f * System.MathF.Sin(System.MathF.PI * t), 0.4f, 1);
+        hat.AddComponent<AniSpeed>();
+        GameObject player = Thing("Player", 0, -3);
+        player.tag = "WY_HAT";
+        Box(player, 4, 1, false);
+        GameObject down = Make("Down", canvas);
+        down.AddComponent<LineRenderer>();
+        WY_MakeHat make = down.AddComponent<WY_MakeHat>();
+        make.btn = down.AddComponent<Button>();
+        make.Hat = hat;
+        make.HatCircle = Make("HatCircle", null);
+        make.Lin = Make("Lin", null);
+        make.Lin.AddComponent<LineRenderer>();
+        make.Camera = camera;
+        make.txt = Label("Score", canvas);
+        make.sp = Art("sp");
+        make.Player = player;
+        make.spr1 = player.GetComponent<SpriteRenderer>().sprite = Art("spr1");
+        make.spr2 = Art("spr2");
+        click.btn = make.btn;
+        UpMove up = down.AddComponent<UpMove>();
+        up.WY_MH = make;
+        up.Camera = camera;
+        up.Hat = hat;
+        up.Background = Thing("Background", 0, 0);
+        WY_UI ui = Make("WY_UI", null).AddComponent<WY_UI>();
+        ui.WY_M = make;
+        ui.panel = Panel("Panel_End");
+        ui.tex_Score = Label("EndScore", ui.panel);
+        ui.tex_MaxScore = Label("MaxScore", ui.panel);
+        ui.word = Label("Word", ui.panel);
+        ui.camera = camera;
+        ui.m2 = Sound("m2");
+        GameObject drop = Thing("WY_RedHat", 0, 0);
+        drop.tag = "WY_HAT";
+        Box(drop, 3.4f, 3, false);
+        drop.AddComponent<Rigidbody>();
+        Resources.Add(drop);
+        Resources.Add(Thing("L_Pen", 0, 0));
+        Resources.Add(Thing("R_Pen", 0, 0));
+    }
+
+    // The match game: tap falling coins; landed ones stack at the right, and runs of a colour clear.
+    static void Match()
+    {
+        Common();
+        Game();
+        GameObject floor = Thing("Floor", -1.25f, -2.5f);
+        floor.tag = "Floor";
+        Box(floor, 17.5f, 0.4f, false);
+        Four_MakeHat maker = Make("Four_MakeHat", null).AddComponent<Four_MakeHat>();
+        Four_ClickHat clicker = Make("Four_ClickHat", null).AddComponent<Four_ClickHat>();
+        clicker.mask = 1 << 8;
+        clicker.audioSouse = clicker.gameObject.AddComponent<AudioSource>();
+        clicker.clickAudio = Sound("clickAudio");
+        Four_Audio clear = Make("Four_Audio", null).AddComponent<Four_Audio>();
+        clear.audioSource = clear.gameObject.AddComponent<AudioSource>();
+        clear.clip = Sound("clip");
+        Four_UI ui = Make("Four_UI", null).AddComponent<Four_UI>();
+        ui.tex = Label("Score", canvas);
+        ui.panel = maker.Panel = Panel("Panel_End");
+        ui.CurTex = Label("EndScore", ui.panel);
+        ui.MaxScore_f = Label("MaxScore", ui.panel);
+        ui.camera = camera;
+        ui.m2 = Sound("m2");
+        string[] tags = { "RedHat", "GreenHat", "OrangeHat", "BlueHat", "YellowHat" };
+        for (int i = 0; i < tags.Length; i++)
+        {
+            GameObject coin = Thing((i + 1).ToString(), 0, 0);
+            coin.tag = tags[i];
+            coin.layer = 8;
+            Box(coin, 1, 0.5f, true);
+            coin.AddComponent<Four_DestroyHat>();
+            Resources.Add(coin);
+        }
     }
 
     // What every game has: the pool and the pause panel.

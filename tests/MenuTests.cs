@@ -24,13 +24,19 @@ public class MenuTests
     }
 
     [Fact]
-    public void ChoosingAGameNamesItAndOpensTheLoader()
+    public void EachChoiceGoesThroughTheLoaderToItsScene()
     {
-        Load("01");
-        Do("press Canvas putongyouxi_01");
-        Do("press Canvas yuanliangkaishi");
-        Assert.Equal("21_2B", Four_Globe.loadName);
-        Assert.Equal("test", Application.loadedLevelName);
+        string[] choices = { "juebuyuanliang", "yuanliangkaishi", "wenyiyouxi_01", "Byouxi_01" };
+        string[] scenes = { "11_putong", "21_2B", "31", "41" };
+        for (int k = 0; k < choices.Length; k++)
+        {
+            Load("01");
+            Do("press Canvas putongyouxi_01");
+            Do("press Canvas " + choices[k]);
+            Assert.Equal(scenes[k], Four_Globe.loadName);
+            Assert.Equal("test", Application.loadedLevelName);
+            Until(() => Application.loadedLevelName == scenes[k], 1);
+        }
     }
 
     [Fact]

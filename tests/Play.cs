@@ -9,15 +9,19 @@ using Xunit;
 // Drives the scenes of the start as a player would, through its own commands.
 public static class Play
 {
-    // Opens a scene fresh: no saved scores, sound on, time running.
+    // Opens a scene fresh, after the old scene's last frame: no saved scores, sound on, time
+    // running, no miss in the stack game.
     public static void Load(string scene)
     {
         Scenes.Register();
+        Application.LoadLevel(scene);
+        Application.RunFrame();
         PlayerPrefs.DeleteAll();
         SlienceAudio.isAudio = true;
         Time.timeScale = 1;
+        CloneCollision.isPeng = false;
         Application.quit = false;
-        Program.Load(scene);
+        Application.RunFrame();
     }
 
     public static void Do(string command)

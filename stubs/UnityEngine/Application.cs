@@ -78,11 +78,11 @@ namespace UnityEngine
             quit = true;
         }
 
-        // Host: one frame of 1/30 s unscaled.
+        // Host: one frame of 1/30 s unscaled. Its time was fixed when the last frame ended, so a
+        // tap between frames acts within the frame, as the engine's UI events do.
         public static void RunFrame()
         {
             Time.frameCount++;
-            Time.deltaTime = Time.timeScale / 30f;
             Time.now += Time.deltaTime;
             foreach (Behaviour b in Object.FindObjectsOfType<Behaviour>())
             {
@@ -138,6 +138,7 @@ namespace UnityEngine
             {
                 Switch();
             }
+            Time.deltaTime = Time.timeScale / 30f;
         }
 
         // Every object of the old scene goes; static fields stay.
@@ -187,7 +188,7 @@ namespace UnityEngine
 
     public class Time
     {
-        public static float deltaTime;
+        public static float deltaTime = 1 / 30f;
         public static float timeScale = 1;
         public static int frameCount;
         // Scaled time since the start, for the timers.
