@@ -78,6 +78,8 @@ public class Four_DestroyHat : MonoBehaviour {
                         {
                             if (n == zonggeshu - 1)
                             {
+                                // The bottom hat matches too, so the run is the whole stack.
+                                n++;
                                 for (int n2 = 0; n2 < n; n2++)
                                 {
                                     Pool.Instance.DestroyObj(myList[i - 1 - n2], 0.5f);
@@ -130,7 +132,7 @@ public class Four_DestroyHat : MonoBehaviour {
                     GameObject c = myList[n + 2];
                     if (a.tag == b.tag && a.tag == c.tag)
                     {
-                        for (int n2 = 3; n2 < myList.Count; n2++)
+                        for (int n2 = 3; n2 < myList.Count - n; n2++)
                         {
                             GameObject cc = myList[n + n2];
                             if (a.tag == cc.tag)

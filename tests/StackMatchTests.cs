@@ -60,14 +60,16 @@ public class StackMatchTests
     {
         Load("41");
         Find("Four_MakeHat").SetActive(false);
-        GameObject[] run = { Coin("1", 0, -1.5f), Coin("1", 0, -0.9f), Coin("1", 0, -0.3f) };
+        Coin("2", 0, -1.5f);
         Do("wait 1");
+        GameObject[] run = { Coin("1", 0, -1.5f), Coin("1", 0, -0.9f), Coin("1", 0, -0.3f) };
+        Assert.DoesNotContain("Exception", Log("wait 1"));
         GameObject cap = Coin("2", 0, -1.5f);
         Do("wait 1.5");
         Assert.Equal(6, Four_UI.f_score);
         Assert.All(run, coin => Assert.False(coin.activeSelf));
-        Assert.Equal(new Vector3(8.8f, -1.7f, 0), cap.transform.position);
-        Assert.Equal(1, Four_DestroyHat.i);
+        Assert.Equal(new Vector3(8.8f, -1.2f, 0), cap.transform.position);
+        Assert.Equal(2, Four_DestroyHat.i);
     }
 
     [Fact]
