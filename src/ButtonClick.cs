@@ -7,10 +7,10 @@ using UnityEngine.UI;
 /// </summary>
 public class ButtonClick : MonoBehaviour
 {
-    public UnityEngine.GameObject Canvas;
+    public GameObject Canvas;
     AudioSource audioSourse;
     public AudioClip audioClip;
-    public UnityEngine.UI.Button btn;
+    public Button btn;
     public GameObject Panel_xuanguan, Panel_shuoming, Panel_zhizuo, Panel_zuigao, Panel_Stop;
     public Four_DestroyHat F_DH;
     public B_UI b_UI;
@@ -78,7 +78,7 @@ public class ButtonClick : MonoBehaviour
     {
         // Calls a "showBanner" method on the current Android activity through the Unity player
         // bridge; this works only on Android.
-        new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<UnityEngine.AndroidJavaObject>
+        new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>
                 ("currentActivity").Call<string>("showBanner", 0);
         
         audioSourse.Play();
@@ -96,7 +96,7 @@ public class ButtonClick : MonoBehaviour
     }
     public void Back()
     {
-        new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<UnityEngine.AndroidJavaObject>
+        new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>
                 ("currentActivity").Call<string>("showBanner", 0);
         Time.timeScale = 1;
         audioSourse.Play();
@@ -112,7 +112,7 @@ public class ButtonClick : MonoBehaviour
         b_UI.myTime = 20;
         Time.timeScale = 1;
         Application.LoadLevel("21_2B");
-        new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<UnityEngine.AndroidJavaObject>
+        new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>
                 ("currentActivity").Call<string>("showBanner", 0);
     }
     public void Again_3()
@@ -120,10 +120,10 @@ public class ButtonClick : MonoBehaviour
         audioSourse.Play();
         Time.timeScale = 1;
         CloneCollision.isPeng = false;
-        btn.GetComponent<Button>().enabled = true;
+        btn.enabled = true;
         Debug.Log("点击成功");
         Application.LoadLevel("31");
-        new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<UnityEngine.AndroidJavaObject>
+        new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>
                 ("currentActivity").Call<string>("showBanner", 0);
     }
     public void Again_4()
@@ -138,21 +138,21 @@ public class ButtonClick : MonoBehaviour
     }
     public void ZhiZuo()
     {
-        new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<UnityEngine.AndroidJavaObject>
+        new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>
                 ("currentActivity").Call<string>("showReward", 0);
     }
     public void BangZhu()
     {
         audioSourse.Play();
         Panel_shuoming.SetActive(true);
-        new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<UnityEngine.AndroidJavaObject>
+        new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>
                 ("currentActivity").Call<string>("showChap", 0);
     }
     public void ZuiGao()
     {
         audioSourse.Play();
         Panel_zuigao.SetActive(true);
-        new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<UnityEngine.AndroidJavaObject>
+        new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>
                 ("currentActivity").Call<string>("showChap", 0);
     }
     public void Close_XZ()
@@ -182,7 +182,7 @@ public class ButtonClick : MonoBehaviour
         // WaitForSeconds coroutine until jixu restores it.
         Time.timeScale = 0;
         Panel_Stop.SetActive(true);
-        new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<UnityEngine.AndroidJavaObject>
+        new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>
                 ("currentActivity").Call<string>("showChap", 0);
     }
     public void jixu()
@@ -190,7 +190,7 @@ public class ButtonClick : MonoBehaviour
         audioSourse.Play();
         Time.timeScale = 1;
         Panel_Stop.SetActive(false);
-        new UnityEngine.AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<UnityEngine.AndroidJavaObject>
+        new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>
                 ("currentActivity").Call<string>("showBanner", 0);
     }
 }

@@ -93,7 +93,7 @@ public class WY_MakeHat : MonoBehaviour
         go.transform.parent = HatCircle.transform;
         // Disabled on every drop and re-enabled by Wait3 only after a scoring drop, which blocks a
         // second drop while the hat falls.
-        btn.GetComponent<Button>().enabled = false;
+        btn.enabled = false;
         if (l_sx == 0)
         {
             layer++;
@@ -102,7 +102,7 @@ public class WY_MakeHat : MonoBehaviour
         }
         else if (s_x - l_sx > 0.05f)
         {
-            btn.GetComponent<Button>().enabled = false;
+            btn.enabled = false;
             go.AddComponent<CloneCollision>();
         }
         else
@@ -168,8 +168,8 @@ public class WY_MakeHat : MonoBehaviour
         yield return new WaitForSeconds(1);
         // Checked after the delay because the dropped hat may have missed during the wait.
         if (!CloneCollision.isPeng)
-            btn.GetComponent<Button>().enabled = true;
+            btn.enabled = true;
         else
-            btn.GetComponent<Button>().enabled = false;
+            btn.enabled = false;
     }
 }
