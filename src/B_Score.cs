@@ -65,9 +65,7 @@ public class B_Score : MonoBehaviour {
                 PlayerPrefs.SetFloat("MaxScore_b", max2);
                 
             }
-            float sd = PlayerPrefs.GetFloat("MaxScore_b");
-            
-            MaxScore.text = "最高分：" + sd;
+            MaxScore.text = "最高分：" + PlayerPrefs.GetFloat("MaxScore_b");
         }
            
         // Ratings step up at 3, 5, 8, 10, 13 and 15 hats; for example 9 hats falls in the "< 10"

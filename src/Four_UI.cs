@@ -59,8 +59,7 @@ public class Four_UI : MonoBehaviour
                 // Only a new best is written; the current score is shown even when it is lower.
                 PlayerPrefs.SetFloat("MaxScore_f", f_max);
             }
-            float m_max = PlayerPrefs.GetFloat("MaxScore_f");
-            MaxScore_f.text = "最高分:" + m_max;
+            MaxScore_f.text = "最高分:" + PlayerPrefs.GetFloat("MaxScore_f");
             Debug.Log("收到结束");
         }
     }

@@ -45,8 +45,7 @@ public class WY_UI : MonoBehaviour
                 maxScore = WY_M.layer;
                 PlayerPrefs.SetFloat("MaxScore_wy", maxScore);
             }
-            float a = PlayerPrefs.GetFloat("MaxScore_wy");
-            tex_MaxScore.text = "最高分：" + a;
+            tex_MaxScore.text = "最高分：" + PlayerPrefs.GetFloat("MaxScore_wy");
             // Messages step every two points: 0–1, 2–3, 4–5, and so on, with 12 and above sharing
             // the last one.
             if (WY_M.layer < 2)

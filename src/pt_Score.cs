@@ -62,8 +62,7 @@ public class pt_Score : MonoBehaviour
                 PlayerPrefs.SetFloat("MaxScore_pt", max);
             }
             //结束界面显示最高分数
-            float real_max = PlayerPrefs.GetFloat("MaxScore_pt");
-            MaxScore.text = "最高分:" + real_max;
+            MaxScore.text = "最高分:" + PlayerPrefs.GetFloat("MaxScore_pt");
             //打开暂停界面
             panel.SetActive(true);
             //根据游戏分数显示不同的结束文本
