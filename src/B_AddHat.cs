@@ -27,16 +27,16 @@ public class B_AddHat : MonoBehaviour {
 
         if (co.tag ==  "Hat")
         {
-            GameObject haha = Pool.Instance.MakeCoin("addHat");
-            haha.transform.parent = hatPlace.transform;
+            GameObject hat = Pool.Instance.MakeCoin("addHat");
+            hat.transform.parent = hatPlace.transform;
             // Each hat sits 1.5 units above the last, so the third catch (i = 2) lands at y = 4.5.
-            haha.transform.localPosition = new Vector3(0, 1.5f + i * 1.5f, 0);
+            hat.transform.localPosition = new Vector3(0, 1.5f + i * 1.5f, 0);
             coPos = new Vector3(0, 1.5f + i * 1.5f, 0);
             // Moving the trigger centre to the top hat makes the next catch register at the top of
             // the stack, not at the player.
             GetComponent<BoxCollider>().center = coPos;
             // Sorting order climbs with height so higher hats draw over lower ones.
-            haha.GetComponent<SpriteRenderer>().sortingOrder = 6+i;
+            hat.GetComponent<SpriteRenderer>().sortingOrder = 6+i;
             i++;
             
         }

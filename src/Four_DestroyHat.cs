@@ -65,16 +65,16 @@ public class Four_DestroyHat : MonoBehaviour {
                
 
                
-                GameObject c = myList[i - 1];
-                GameObject b = myList[i - 2];
-                GameObject g = myList[i - 3];
-                GameObject r = myList[i - 4];
-                if (c.tag == b.tag && c.tag == g.tag)
+                GameObject top = myList[i - 1];
+                GameObject second = myList[i - 2];
+                GameObject third = myList[i - 3];
+                GameObject fourth = myList[i - 4];
+                if (top.tag == second.tag && top.tag == third.tag)
                 {
                     for (int n = 3; n < zonggeshu; n++)
                     {
                         GameObject cc = myList[i - n - 1];
-                        if (c.tag == cc.tag)
+                        if (top.tag == cc.tag)
                         {
                             if (n == zonggeshu - 1)
                             {
@@ -114,7 +114,7 @@ public class Four_DestroyHat : MonoBehaviour {
                         }
                     }
                 }
-                else if (!(r.tag == b.tag && b.tag == g.tag))
+                else if (!(fourth.tag == second.tag && second.tag == third.tag))
                 {
                     StartCoroutine(Wait2());
                     Debug.Log("结束");

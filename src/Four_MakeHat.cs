@@ -41,10 +41,10 @@ public class Four_MakeHat : MonoBehaviour
     //创建一个硬币
     void MakeHat() {
         //产生1-5的随机值，选择硬币种类
-        int m2 = Random.Range(1, 6);
+        int kind = Random.Range(1, 6);
         // The name passed is "1" to "5", which must match prefab names under Resources for Pool to
         // load them.
-        GameObject m_hat = Pool.Instance.MakeCoin(m2.ToString());
+        GameObject m_hat = Pool.Instance.MakeCoin(kind.ToString());
         //给硬币添加刚体，不受重力
         m_hat.AddComponent<Rigidbody>();
         // Pool strips the Rigidbody on recycle, so one is added on every spawn; with gravity off,
@@ -58,8 +58,8 @@ public class Four_MakeHat : MonoBehaviour
     void MakeHat2()
     {
         //产生1-5的随机值，选择硬币种类
-        int m2 = Random.Range(1, 6);
-        GameObject m_hat = Pool.Instance.MakeCoin(m2.ToString());
+        int kind = Random.Range(1, 6);
+        GameObject m_hat = Pool.Instance.MakeCoin(kind.ToString());
         //给硬币添加刚体，不受重力
         m_hat.AddComponent<Rigidbody>();
         m_hat.GetComponent<Rigidbody>().useGravity = false;
@@ -67,57 +67,57 @@ public class Four_MakeHat : MonoBehaviour
         float s_x = Random.Range(-9, 6.5f);
         m_hat.transform.position = new Vector3(s_x, 11, 0);
 
-        m2 = Random.Range(1, 6);
-        m_hat = Pool.Instance.MakeCoin(m2.ToString());
+        kind = Random.Range(1, 6);
+        m_hat = Pool.Instance.MakeCoin(kind.ToString());
         m_hat.AddComponent<Rigidbody>();
         m_hat.GetComponent<Rigidbody>().useGravity = false;
         s_x = Random.Range(-9, 6.5f);
         m_hat.transform.position = new Vector3(s_x, 15, 0);
 
-        m2 = Random.Range(1, 6);
-        m_hat = Pool.Instance.MakeCoin(m2.ToString());
+        kind = Random.Range(1, 6);
+        m_hat = Pool.Instance.MakeCoin(kind.ToString());
         m_hat.AddComponent<Rigidbody>();
         m_hat.GetComponent<Rigidbody>().useGravity = false;
         s_x = Random.Range(-9, 6.5f);
         m_hat.transform.position = new Vector3(s_x, 17, 0);
 
-        m2 = Random.Range(1, 6);
-        m_hat = Pool.Instance.MakeCoin(m2.ToString());
+        kind = Random.Range(1, 6);
+        m_hat = Pool.Instance.MakeCoin(kind.ToString());
         m_hat.AddComponent<Rigidbody>();
         m_hat.GetComponent<Rigidbody>().useGravity = false;
         s_x = Random.Range(-9, 6.5f);
         m_hat.transform.position = new Vector3(s_x, 19, 0);
 
-        m2 = Random.Range(1, 6);
-        m_hat = Pool.Instance.MakeCoin(m2.ToString());
+        kind = Random.Range(1, 6);
+        m_hat = Pool.Instance.MakeCoin(kind.ToString());
         m_hat.AddComponent<Rigidbody>();
         m_hat.GetComponent<Rigidbody>().useGravity = false;
         s_x = Random.Range(-9, 6.5f);
         m_hat.transform.position = new Vector3(s_x, 13, 0);
 
-        m2 = Random.Range(1, 6);
-        m_hat = Pool.Instance.MakeCoin(m2.ToString());
+        kind = Random.Range(1, 6);
+        m_hat = Pool.Instance.MakeCoin(kind.ToString());
         m_hat.AddComponent<Rigidbody>();
         m_hat.GetComponent<Rigidbody>().useGravity = false;
         s_x = Random.Range(-9, 6.5f);
         m_hat.transform.position = new Vector3(s_x, 21, 0);
 
-        m2 = Random.Range(1, 6);
-        m_hat = Pool.Instance.MakeCoin(m2.ToString());
+        kind = Random.Range(1, 6);
+        m_hat = Pool.Instance.MakeCoin(kind.ToString());
         m_hat.AddComponent<Rigidbody>();
         m_hat.GetComponent<Rigidbody>().useGravity = false;
         s_x = Random.Range(-9, 6.5f);
         m_hat.transform.position = new Vector3(s_x, 23, 0);
 
-        m2 = Random.Range(1, 6);
-        m_hat = Pool.Instance.MakeCoin(m2.ToString());
+        kind = Random.Range(1, 6);
+        m_hat = Pool.Instance.MakeCoin(kind.ToString());
         m_hat.AddComponent<Rigidbody>();
         m_hat.GetComponent<Rigidbody>().useGravity = false;
         s_x = Random.Range(-9, 6.5f);
         m_hat.transform.position = new Vector3(s_x, 25, 0);
 
-        m2 = Random.Range(1, 6);
-        m_hat = Pool.Instance.MakeCoin(m2.ToString());
+        kind = Random.Range(1, 6);
+        m_hat = Pool.Instance.MakeCoin(kind.ToString());
         m_hat.AddComponent<Rigidbody>();
         m_hat.GetComponent<Rigidbody>().useGravity = false;
         s_x = Random.Range(-9, 6.5f);
